@@ -1,0 +1,6 @@
+using UnityEngine;
+[CreateAssetMenu(fileName = "FoodItem", menuName = "Scriptable/Food")]
+public class SCFood : SCItem
+{
+    public int energy;
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+[CreateAssetMenu(fileName = "MaterialItem", menuName = "Scriptable/Material")]
+public class SCMaterial : SCItem
+{
+}
