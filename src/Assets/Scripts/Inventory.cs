@@ -20,7 +20,7 @@ public class Inventory : MonoBehaviour
         if(Input.GetKeyDown(KeyCode.Alpha1) && PlayerPrefs.GetInt("monsterSayisi") > 0)
         {
             timer = 5f;
-            playerInventory.inventorySlots[playerInventory.inventorySlots.Count - 1] = null;
+            playerInventory.inventorySlots[playerInventory.inventorySlots.Count - 1] = new Slot();
             player.moveSpeed = 7f;
             PlayerPrefs.SetInt("monsterSayisi", PlayerPrefs.GetInt("monsterSayisi") - 1);
         } 
