@@ -1,4 +1,4 @@
-// Plays the Unity editor's part: builds the scene in code as scene 0 and runs its frames on the keys read from standard input.
+// Plays the Unity editor's part: builds the scene, runs its frames on keys from standard input.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -18,24 +18,9 @@ for (string line; (line = Console.ReadLine()) != null;)
     }
     else
     {
-        var keys = new List<KeyCode>();
-        int frames = 1;
-        foreach (string word in line.Split(' ', StringSplitOptions.RemoveEmptyEntries))
-        {
-            if (int.TryParse(word, out int count))
-            {
-                frames = count;
-            }
-            else if (Enum.TryParse(word, out KeyCode key))
-            {
-                keys.Add(key);
-            }
-            else
-            {
-                Console.WriteLine($"unknown key {word}");
-            }
-        }
-        Level.Play(frames, keys.ToArray());
+        string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        KeyCode[] keys = words.Where(w => !int.TryParse(w, out _)).Select(w => Enum.TryParse(w, out KeyCode key) ? key : KeyCode.None).ToArray();
+        Level.Play(int.TryParse(words.LastOrDefault(), out int frames) ? frames : 1, keys);
     }
     Console.WriteLine(Level.Status());
 }
@@ -46,12 +31,9 @@ public static class Level
     public static OyunKazanma manager;
     public static TextMeshProUGUI energyText, timeText;
 
-    public static void Load()
-    {
-        SceneManager.scenes.Clear();
-        SceneManager.scenes.Add(Build);
-        SceneManager.LoadScene(0);
-    }
+    static Level() => SceneManager.scenes.Add(Build);
+
+    public static void Load() => SceneManager.LoadScene(0);
 
     public static void Play(int frames, params KeyCode[] keys)
     {
@@ -100,20 +82,22 @@ public static class Level
             Place(items[i].itemName, 0, -2 - i, 0.3f, "Item").AddComponent<Items>().item = items[i];
         }
 
-        walker = Enemy("RandomWalker", -12, 12);
+        walker = Place("RandomWalker", -12, 12, 0.5f);
+        walker.AddComponent<GameOver>().endGamePanel = panel;
         walker.AddComponent<Rigidbody2D>();
         walker.AddComponent<RandomWalk>();
-        watcher = Enemy("Watcher", -8, -4);
+        watcher = Place("Watcher", -8, -4, 0.5f);
+        watcher.AddComponent<GameOver>().endGamePanel = panel;
         GorusAlani eyes = watcher.AddComponent<GorusAlani>();
-        eyes.targetLayer = 1 << 6;
-        eyes.obstructionLayer = 1 << 7;
+        eyes.targetLayer.value = 1 << 6;
+        eyes.obstructionLayer.value = 1 << 7;
         Place("Wall", -8, -2, 0.5f).layer = 7;
 
         hunter = Place("Hunter", 8, 8, 3f);
         hunter.AddComponent<NavMeshAgent>().speed = 2f;
         Deneme3 chase = hunter.AddComponent<Deneme3>();
         chase.animator = hunter.AddComponent<Animator>();
-        foreach (Vector3 point in new[] { new Vector3(6, 8, 0), new Vector3(10, 8, 0), new Vector3(8, 6, 0) })
+        foreach (Vector3 point in new[] { new Vector3(6, 8), new Vector3(10, 8), new Vector3(8, 6) })
         {
             Transform patrol = new GameObject("PatrolPoint").transform;
             patrol.position = point;
@@ -124,34 +108,23 @@ public static class Level
     static GameObject Place(string name, float x, float y, float radius, string tag = "Untagged")
     {
         GameObject item = new GameObject(name) { tag = tag };
-        item.transform.position = new Vector3(x, y, 0);
+        item.transform.position = new Vector3(x, y);
         item.AddComponent<Collider2D>().radius = radius;
         return item;
     }
 
-    static GameObject Enemy(string name, float x, float y)
-    {
-        GameObject enemy = Place(name, x, y, 0.5f);
-        GameOver end = enemy.AddComponent<GameOver>();
-        end.endGamePanel = panel;
-        end.textScore = timeText;
-        return enemy;
-    }
-
     static string At(GameObject item) => $"({item.transform.position.x:F2}, {item.transform.position.y:F2})";
 
-    public static void PrintScene()
-    {
-        Engine.objects.ForEach(o => Console.WriteLine($"{o.name} {At(o)}{(o.activeSelf ? "" : " hidden")}"));
-    }
+    public static void PrintScene() => Engine.objects.ForEach(o => Console.WriteLine($"{o.name} {At(o)}"));
+
+    public static string[] Slots() => player.GetComponent<Inventory>().playerInventory.inventorySlots.Select(s => $"{s.item?.itemName ?? "empty"} {s.itemCount}").ToArray();
 
     public static string Status()
     {
         Animator looks = player.GetComponent<Animator>();
-        string slots = string.Join(", ", player.GetComponent<Inventory>().playerInventory.inventorySlots.Select(s => $"{s.item?.itemName ?? "empty"} {s.itemCount}"));
-        return $"player {At(player)} speed {player.GetComponent<PlayerMovment>().moveSpeed} ifUp {looks.GetBool("ifUp")} ifDown {looks.GetBool("ifDown")} isHorizontal {looks.GetBool("isHorizontal")}"
-            + $" | keys {PlayerPrefs.GetInt("itemSayisi")} energy {energyText.text} time {timeText.text} best {PlayerPrefs.GetFloat("bestScore")} end panel {panel.activeSelf}"
-            + $" | slots [{slots}] | walker {At(walker)} watcher {At(watcher)} sees {watcher.GetComponent<GorusAlani>().CanSeePlayer}"
-            + $" hunter {At(hunter)} isRange {hunter.GetComponent<Animator>().GetBool("isRange")}";
+        return $"player {At(player)} speed {player.GetComponent<PlayerMovment>().moveSpeed} {string.Join(" ", new[] { "ifUp", "ifDown", "isHorizontal" }.Select(flag => $"{flag} {looks.GetBool(flag)}"))}"
+            + $" | keys {PlayerPrefs.GetInt("itemSayisi")} energy {energyText.text} time {timeText.text}"
+            + $" best {PlayerPrefs.GetFloat("bestScore")} end panel {panel.activeSelf} | slots [{string.Join(", ", Slots())}] | walker {At(walker)}"
+            + $" watcher {At(watcher)} sees {watcher.GetComponent<GorusAlani>().CanSeePlayer} hunter {At(hunter)} isRange {hunter.GetComponent<Animator>().GetBool("isRange")}";
     }
 }

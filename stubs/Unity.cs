@@ -1,5 +1,5 @@
-// A plain stand-in for the Unity engine and TextMeshPro, not the engine: the members the game's scripts call,
-// and a simple scene and frame step for the host (example/) to drive. Rotations turn about z only, as in 2D.
+// A plain stand-in for the Unity engine and TextMeshPro: the members the game's scripts call, and a simple scene
+// and frame step for the host (example/) to drive.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -21,40 +21,38 @@ namespace UnityEngine
         public static float Dot(Vector2 a, Vector2 b) => a.x * b.x + a.y * b.y;
         public static float Distance(Vector2 a, Vector2 b) => (a - b).magnitude;
         public static float Angle(Vector2 from, Vector2 to) => MathF.Acos(Math.Clamp(Dot(from, to) / (from.magnitude * to.magnitude), -1f, 1f)) / Mathf.Deg2Rad;
-        public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0);
+        public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y);
         public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
     }
 
     public struct Vector3
     {
         public float x, y, z;
-        public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-        public static Vector3 zero => new Vector3(0, 0, 0);
-        public static Vector3 up => new Vector3(0, 1, 0);
+        public Vector3(float x, float y, float z = 0) { this.x = x; this.y = y; this.z = z; }
+        public static Vector3 zero => new Vector3(0, 0);
+        public static Vector3 up => new Vector3(0, 1);
         public float magnitude => MathF.Sqrt(x * x + y * y + z * z);
-        public Vector3 normalized => magnitude > 0 ? this * (1 / magnitude) : zero;
-        public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
+        public Vector3 normalized => this * (1 / magnitude);
         public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
         public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
         public static Vector3 MoveTowards(Vector3 current, Vector3 target, float maxDistanceDelta)
         {
             Vector3 delta = target - current;
             float distance = delta.magnitude;
-            return distance <= maxDistanceDelta ? target : current + delta * (maxDistanceDelta / distance);
+            return distance <= maxDistanceDelta ? target : target - delta * (1 - maxDistanceDelta / distance);
         }
     }
 
     public struct Quaternion
     {
-        public Vector3 eulerAngles;
-        public static Quaternion Euler(Vector3 euler) => new Quaternion { eulerAngles = euler };
+        internal float angle;
+        public static Quaternion Euler(Vector3 euler) => new Quaternion { angle = euler.z * Mathf.Deg2Rad };
     }
 
     public struct LayerMask
     {
         public int value;
         public static implicit operator int(LayerMask mask) => mask.value;
-        public static implicit operator LayerMask(int value) => new LayerMask { value = value };
     }
 
     public static class Mathf
@@ -92,7 +90,6 @@ namespace UnityEngine
         public static float GetFloat(string key) => values.GetValueOrDefault(key);
         public static void SetInt(string key, int value) => values[key] = value;
         public static void SetFloat(string key, float value) => values[key] = value;
-        public static void DeleteAll() => values.Clear();
     }
 
     public class CreateAssetMenuAttribute : Attribute
@@ -154,7 +151,7 @@ namespace UnityEngine
     {
         public Vector3 position;
         public Quaternion rotation;
-        public Vector3 up => new Vector3(-MathF.Sin(rotation.eulerAngles.z * Mathf.Deg2Rad), MathF.Cos(rotation.eulerAngles.z * Mathf.Deg2Rad), 0);
+        public Vector3 up => new Vector3(-MathF.Sin(rotation.angle), MathF.Cos(rotation.angle));
     }
 
     public class Animator : Component
@@ -191,10 +188,8 @@ namespace UnityEngine
         public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance, int layerMask)
         {
             Vector2 unit = direction * (1 / direction.magnitude);
-            return new RaycastHit2D
-            {
-                collider = OnLayers(layerMask).FirstOrDefault(c => c.Overlaps(origin + unit * Math.Clamp(Vector2.Dot((Vector2)c.transform.position - origin, unit), 0, distance), 0))
-            };
+            Collider2D hit = OnLayers(layerMask).FirstOrDefault(c => c.Overlaps(origin + unit * Math.Clamp(Vector2.Dot((Vector2)c.transform.position - origin, unit), 0, distance), 0));
+            return new RaycastHit2D { collider = hit };
         }
     }
 
@@ -206,8 +201,7 @@ namespace UnityEngine
 
     public class MonoBehaviour : Component
     {
-        internal bool started;
-        public void StartCoroutine(IEnumerator routine) => Engine.Resume(routine);
+        public void StartCoroutine(IEnumerator routine) => Engine.Wait(routine, 0);
     }
 
     // The host's part: the scene's live objects and one frame of the player loop.
@@ -215,70 +209,55 @@ namespace UnityEngine
     {
         public static List<GameObject> objects = new List<GameObject>();
         static List<(IEnumerator routine, float wait)> routines = new List<(IEnumerator, float)>();
-        static HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();
+        static HashSet<MonoBehaviour> started = new HashSet<MonoBehaviour>();
+        static HashSet<(Collider2D a, Collider2D b)> touching = new HashSet<(Collider2D, Collider2D)>();
 
         public static void Clear()
         {
             objects.Clear();
             routines.Clear();
+            started.Clear();
             touching.Clear();
         }
 
-        public static void Step(float frameTime = 0.02f)
+        public static void Step()
         {
-            Time.deltaTime = frameTime * Time.timeScale;
+            Time.deltaTime = Time.fixedDeltaTime * Time.timeScale;
             List<GameObject> live = objects.Where(o => o.activeSelf).ToList();
             List<MonoBehaviour> scripts = live.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
-            foreach (MonoBehaviour script in scripts.Where(s => !s.started))
-            {
-                script.started = true;
-                Call(script, "Start");
-            }
+            scripts.Where(started.Add).ToList().ForEach(s => Call(s, "Start"));
             scripts.ForEach(s => Call(s, "Update"));
-            if (Time.timeScale > 0)
-            {
-                scripts.ForEach(s => Call(s, "FixedUpdate"));
-            }
             var due = routines;
             routines = new List<(IEnumerator, float)>();
-            foreach (var (routine, wait) in due)
-            {
-                if (wait > Time.deltaTime)
-                {
-                    routines.Add((routine, wait - Time.deltaTime));
-                }
-                else
-                {
-                    Resume(routine);
-                }
-            }
+            due.ForEach(r => Wait(r.routine, r.wait - Time.deltaTime));
             if (Time.timeScale == 0)
             {
                 return;
             }
+            scripts.ForEach(s => Call(s, "FixedUpdate"));
             live.SelectMany(o => o.components).ToList().ForEach(c => c.Simulate());
             List<Collider2D> colliders = live.SelectMany(o => o.components.OfType<Collider2D>()).ToList();
-            var now = colliders.SelectMany((a, i) => colliders.Skip(i + 1).Where(b => a.Overlaps(b.transform.position, b.radius)).Select(b => (a, b))).ToHashSet();
+            var now = colliders.SelectMany(a => colliders.Where(b => a != b && a.Overlaps(b.transform.position, b.radius)).Select(b => (a, b))).ToHashSet();
             var began = now.Except(touching).ToList();
             var ended = touching.Except(now).ToList();
             touching = now;
-            began.ForEach(p => Contact(p, "OnTriggerEnter2D"));
-            ended.ForEach(p => Contact(p, "OnTriggerExit2D"));
+            began.ForEach(p => Send(p.a, "OnTriggerEnter2D", p.b));
+            ended.ForEach(p => Send(p.a, "OnTriggerExit2D", p.b));
         }
 
-        internal static void Resume(IEnumerator routine)
+        internal static void Wait(IEnumerator routine, float wait)
         {
-            if (routine.MoveNext())
+            if (wait > 0)
+            {
+                routines.Add((routine, wait));
+            }
+            else if (routine.MoveNext())
             {
                 routines.Add((routine, (routine.Current as WaitForSeconds)?.seconds ?? 0));
             }
         }
 
-        static void Contact((Collider2D a, Collider2D b) pair, string message)
-        {
-            pair.a.gameObject.components.OfType<MonoBehaviour>().ToList().ForEach(s => Call(s, message, pair.b));
-            pair.b.gameObject.components.OfType<MonoBehaviour>().ToList().ForEach(s => Call(s, message, pair.a));
-        }
+        static void Send(Collider2D self, string message, Collider2D other) => self.gameObject.components.OfType<MonoBehaviour>().ToList().ForEach(s => Call(s, message, other));
 
         static void Call(MonoBehaviour script, string message, params object[] args)
         {
@@ -318,6 +297,6 @@ namespace TMPro
 {
     public class TextMeshProUGUI : UnityEngine.Component
     {
-        public string text = "";
+        public string text;
     }
 }
