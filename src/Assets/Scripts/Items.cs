@@ -16,6 +16,11 @@ public class Items : MonoBehaviour
             
         }
     }
-    GameObject[] player = GameObject.FindGameObjectsWithTag("Player");
+    GameObject[] player;
+
+    void Start()
+    {
+        player = GameObject.FindGameObjectsWithTag("Player");
+    }
    
 }
