@@ -19,8 +19,7 @@ public class Deneme3 : MonoBehaviour
     void Start()
     {
         agent = GetComponent<NavMeshAgent>();
-        int num = Random.Range(0, patrolPoints.Count);
-        move = patrolPoints[num].transform;
+        move = patrolPoints[Random.Range(0, patrolPoints.Count)];
     }
 
     // Update is called once per frame
@@ -63,8 +62,7 @@ public class Deneme3 : MonoBehaviour
     {
         running = true;
         yield return new WaitForSeconds(1f);
-        int num = Random.Range(0, patrolPoints.Count);
-        move = patrolPoints[num].transform;
+        move = patrolPoints[Random.Range(0, patrolPoints.Count)];
         running = false;
     }
     public GameObject playerRef;
