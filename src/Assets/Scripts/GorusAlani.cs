@@ -41,8 +41,7 @@ public class GorusAlani : MonoBehaviour
             if (Vector2.Angle(transform.up, directionToTarget) < angle / 2)
             {
                 float distanceToTarget = Vector2.Distance(transform.position, target.position);
-                bool result = Physics2D.Raycast(transform.position, directionToTarget, distanceToTarget, obstructionLayer);
-                if (!result)
+                if (!Physics2D.Raycast(transform.position, directionToTarget, distanceToTarget, obstructionLayer))
                 { 
                     CanSeePlayer = true;
                 }
