@@ -5,22 +5,22 @@ using UnityEngine;
 public class timer : MonoBehaviour
 {
     public TextMeshProUGUI textScore;
-    float timer2;
+    float survivalTime;
     void Start()
     {
         
     }
     void Update()
     {
-        timer2 += Time.deltaTime;
-        textScore.text = timer2.ToString();
+        survivalTime += Time.deltaTime;
+        textScore.text = survivalTime.ToString();
         updateBestScore();
     }
     void updateBestScore()
     {
-        if(PlayerPrefs.GetFloat("bestScore") < timer2)
+        if(PlayerPrefs.GetFloat("bestScore") < survivalTime)
         {
-            PlayerPrefs.SetFloat("bestScore", timer2);
+            PlayerPrefs.SetFloat("bestScore", survivalTime);
         }
     }
 }
