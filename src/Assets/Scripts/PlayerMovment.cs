@@ -34,7 +34,6 @@ public class PlayerMovment : MonoBehaviour
         }else
         {
             animator.SetBool("isHorizontal", false);
-            animator.SetBool("isHorizontal", false);
 
         }
     }
